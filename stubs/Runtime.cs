@@ -96,7 +96,7 @@ namespace Java.Interop {
 		// objects that the argument handles refer to; what the Java side throws reaches the caller.
 		static unsafe object Invoke (global::System.Type javaType, string id, object target, JniArgumentValue* args)
 		{
-			var parameters = id.Substring (id.IndexOf ('(') + 1, id.IndexOf (')') - id.IndexOf ('(') - 1);
+			var parameters = id [(id.IndexOf ('(') + 1)..id.IndexOf (')')];
 			var values = new List<object> ();
 			for (int i = 0; i < parameters.Length; i++) {
 				if (parameters [i] == '[')
